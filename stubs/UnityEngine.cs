@@ -8,7 +8,7 @@ namespace UnityEngine
     public class GameObject
     {
         public Transform transform = new Transform();
-        List<Component> components = new List<Component>();
+        internal List<Component> components = new List<Component>();
 
         public T AddComponent<T>() where T : Component, new()
         {
@@ -17,8 +17,6 @@ namespace UnityEngine
             components.Add(component);
             return component;
         }
-
-        internal Component GetComponent(Type type) => components.Find(type.IsInstanceOfType);
     }
 
     public class Component
@@ -26,7 +24,7 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
 
-        public Component GetComponent(Type type) => gameObject.GetComponent(type);
+        public Component GetComponent(Type type) => gameObject.components.Find(type.IsInstanceOfType);
     }
 
     public class MonoBehaviour : Component
@@ -36,7 +34,7 @@ namespace UnityEngine
     public class Transform
     {
         public Vector3 position;
-        public Quaternion rotation = Quaternion.identity;
+        public Quaternion rotation = new Quaternion(0, 0, 0, 1);
 
         // There are no parents, so the local rotation is the rotation.
         public Quaternion localRotation
@@ -55,12 +53,7 @@ namespace UnityEngine
         public static readonly Vector3 up = new Vector3(0, 1, 0);
         public static readonly Vector3 left = new Vector3(-1, 0, 0);
 
-        public Vector3(float x, float y, float z)
-        {
-            this.x = x;
-            this.y = y;
-            this.z = z;
-        }
+        public Vector3(float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
 
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
         public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
@@ -69,15 +62,8 @@ namespace UnityEngine
     public struct Quaternion
     {
         public float x, y, z, w;
-        public static readonly Quaternion identity = new Quaternion(0, 0, 0, 1);
 
-        public Quaternion(float x, float y, float z, float w)
-        {
-            this.x = x;
-            this.y = y;
-            this.z = z;
-            this.w = w;
-        }
+        public Quaternion(float x, float y, float z, float w) => (this.x, this.y, this.z, this.w) = (x, y, z, w);
 
         public static Quaternion AngleAxis(float angle, Vector3 axis)
         {
@@ -95,22 +81,17 @@ namespace UnityEngine
                 a.w * b.w - a.x * b.x - a.y * b.y - a.z * b.z);
         }
 
-        // Rotates v by q: with t = 2 (q x v), the result is v + w t + q x t.
+        // Rotates v by q, as q (v, 0) q*.
         public static Vector3 operator *(Quaternion q, Vector3 v)
         {
-            Vector3 t = Cross(q, v) * 2;
-            return v + t * q.w + Cross(q, t);
-        }
-
-        static Vector3 Cross(Quaternion q, Vector3 v)
-        {
-            return new Vector3(q.y * v.z - q.z * v.y, q.z * v.x - q.x * v.z, q.x * v.y - q.y * v.x);
+            Quaternion r = q * new Quaternion(v.x, v.y, v.z, 0) * new Quaternion(-q.x, -q.y, -q.z, q.w);
+            return new Vector3(r.x, r.y, r.z);
         }
     }
 
     public static class Input
     {
-        // The host sets the axis values of each frame, and starts each frame with the keys held in it.
+        // The host sets the axes, and starts each frame with the keys held in it.
         public static Dictionary<string, float> axes = new Dictionary<string, float>();
         static HashSet<string> held = new HashSet<string>();
         static HashSet<string> heldBefore = new HashSet<string>();
@@ -130,7 +111,7 @@ namespace UnityEngine
     {
         public static float timeScale = 1;
         // The frame's length in seconds, set by the host.
-        public static float unscaledDeltaTime;
+        public static float unscaledDeltaTime = 0.02f;
         public static float deltaTime => unscaledDeltaTime * timeScale;
     }
 
@@ -150,13 +131,7 @@ namespace UnityEngine
     {
         public float x, y, width, height;
 
-        public Rect(float x, float y, float width, float height)
-        {
-            this.x = x;
-            this.y = y;
-            this.width = width;
-            this.height = height;
-        }
+        public Rect(float x, float y, float width, float height) => (this.x, this.y, this.width, this.height) = (x, y, width, height);
     }
 
     public static class GUI
@@ -175,8 +150,7 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width = 800;
-        public static int height = 600;
+        public static int width = 800, height = 600;
     }
 
     public static class Application
