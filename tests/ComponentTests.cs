@@ -3,10 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// The stand-in's state is static: each test resets it, and no two tests run at once.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
-// Each test builds its objects as the engine does, then calls Awake, Update or OnGUI as it would.
+// The stand-in's state is static: each test resets it, and the tests, in one class, run one at a time.
 public class ComponentTests
 {
     public ComponentTests()
@@ -15,23 +12,31 @@ public class ComponentTests
         Input.NextFrame();
         Input.axes.Clear();
         Time.timeScale = 1;
-        Time.unscaledDeltaTime = 0.02f;
         PlayerPrefs.DeleteAll();
         Application.requestedLevel = -1;
     }
 
-    static void Frame(script player, params string[] keys)
+    static script Player(out Animator anim)
     {
-        Input.NextFrame(keys);
-        player.Update();
+        GameObject player = new GameObject();
+        anim = player.AddComponent<Animator>();
+        script walker = player.AddComponent<script>();
+        walker.Awake();
+        return walker;
     }
 
-    static void Click(pause menu, float x, float y)
+    static void Frame(script walker, params string[] keys)
     {
-        GUI.click = (x, y);
+        Input.NextFrame(keys);
+        walker.Update();
+    }
+
+    static void Frame(pause menu, float clickX, float clickY)
+    {
+        menu.Update();
+        GUI.click = (clickX, clickY);
         GUI.drawn.Clear();
         menu.OnGUI();
-        GUI.click = null;
     }
 
     static string Table()
@@ -42,18 +47,32 @@ public class ComponentTests
     [Fact]
     public void PlayerWalksRightThenIdlesThenFeeds()
     {
-        GameObject player = new GameObject();
-        Animator anim = player.AddComponent<Animator>();
-        script walker = player.AddComponent<script>();
-        walker.Awake();
+        script walker = Player(out Animator anim);
         Frame(walker, "right");
         Frame(walker, "right");
-        Assert.Equal(2 * walker.moveSpeed * Time.deltaTime, player.transform.position.x, 4);
+        Assert.Equal(2 * walker.moveSpeed * Time.deltaTime, walker.transform.position.x, 4);
         Assert.False(anim.GetBool("idle"));
         Frame(walker);
         Assert.True(anim.GetBool("idle"));
         Frame(walker, "space");
         Assert.True(anim.GetBool("feed"));
+    }
+
+    [Fact]
+    public void PlayerFeedsOnlyWhileIdleAndDoesNotWalkWhileFeeding()
+    {
+        script walker = Player(out Animator anim);
+        Frame(walker, "right", "space");
+        Assert.False(anim.GetBool("feed"));
+        Frame(walker);
+        Frame(walker, "space");
+        Frame(walker, "space", "left");
+        Assert.Equal(walker.moveSpeed * Time.deltaTime, walker.transform.position.x, 4);
+        Frame(walker, "left");
+        Assert.False(anim.GetBool("feed"));
+        Frame(walker, "left");
+        Assert.Equal(0, walker.transform.position.x, 4);
+        Assert.Equal(180, walker.transform.rotation.y);
     }
 
     [Fact]
@@ -70,15 +89,53 @@ public class ComponentTests
     }
 
     [Fact]
+    public void CameraPitchesAndFliesAlongItsOwnRight()
+    {
+        cameraMove look = new GameObject().AddComponent<cameraMove>();
+        Input.axes["Mouse X"] = 30;
+        Input.axes["Mouse Y"] = 10;
+        look.Update();
+        Assert.Equal(30, look.Y);
+        Input.axes.Clear();
+        Input.axes["Horizontal"] = 1;
+        look.Update();
+        // Turned 90 about up, the camera's right is the world's back.
+        Assert.Equal(-look.mSpeed * Time.deltaTime, look.transform.position.z, 4);
+    }
+
+    [Fact]
     public void PauseButtonStopsTime()
     {
         pause menu = new GameObject().AddComponent<pause>();
-        Click(menu, 40, 40);
+        Frame(menu, 40, 40);
         Assert.True(menu.paused);
         Assert.Equal("Resume", menu.a);
         menu.Update();
         Assert.Equal(0, Time.timeScale);
         Assert.Equal(0, Time.deltaTime);
+    }
+
+    [Fact]
+    public void PausedButtonsLoadLevelsMuteAndResume()
+    {
+        pause menu = new GameObject().AddComponent<pause>();
+        Frame(menu, 350, 200);
+        Assert.Equal(-1, Application.requestedLevel);
+        Frame(menu, 40, 40);
+        Frame(menu, 350, 200);
+        Assert.Equal(0, Application.requestedLevel);
+        Assert.Equal(1, Time.timeScale);
+        Frame(menu, 350, 320);
+        Assert.Equal(1, Application.requestedLevel);
+        Assert.Equal(1, Time.timeScale);
+        Frame(menu, 350, 440);
+        Frame(menu, 350, 440);
+        Assert.Equal(0, AudioListener.volume);
+        Frame(menu, 40, 40);
+        Assert.Equal(0.5f, AudioListener.volume);
+        Assert.False(menu.paused);
+        menu.Update();
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]
@@ -100,5 +157,16 @@ public class ComponentTests
         table.AddScore("B", 70);
         table.AddScore("C", 60);
         Assert.Equal("B70 C60 A50 0 0 0 0 0 0 0", Table());
+    }
+
+    [Fact]
+    public void HighScoresFillEmptySlotsLeaveOutLowScoresAndPlaceTiesBelow()
+    {
+        HighScore table = new GameObject().AddComponent<HighScore>();
+        table.AddScore("A", 50);
+        Assert.True(PlayerPrefs.HasKey("9HScore"));
+        table.AddScore("B", 50);
+        table.AddScore("C", 0);
+        Assert.Equal("A50 B50 0 0 0 0 0 0 0 0", Table());
     }
 }
