@@ -39,14 +39,14 @@ public class pause : MonoBehaviour
             {
                 a = "Resume";
                 paused = true;
-                Time.timeScale = 1;
+                Time.timeScale = 0;
                 return;
             }
             if (paused == enabledValue)
             {
                 a = "Pause";
                 paused = false;
-                Time.timeScale = 0;
+                Time.timeScale = 1;
                 return;
             }
         }
