@@ -17,7 +17,7 @@ public class Program
         kills.theTextComponent = counter.AddComponent<Text>();
         HighScore table = new GameObject().AddComponent<HighScore>();
         List<Component> scene = new List<Component> { animator, player.AddComponent<script>(), look,
-            new GameObject().AddComponent<pause>(), kills, kills.theTextComponent, table, new GameObject().AddComponent<powerup>() };
+            new GameObject().AddComponent<pause>(), kills, table, new GameObject().AddComponent<powerup>() };
         Send(scene, "Awake");
         Send(scene, "Start");
         string line;
@@ -32,7 +32,7 @@ public class Program
                 string[] parts = word.Split('=', ',', ':');
                 if (word == "kill")
                 {
-                    kills.OnDestroy();
+                    new GameObject().AddComponent<score>().OnDestroy();
                     kills.WriteToTextComponentTextField();
                 }
                 else if (parts[0] == "click")

@@ -5,7 +5,7 @@ using System;
 [System.Serializable]
 public class score : MonoBehaviour
 {
-    public int kill;
+    public static int kill;
     public Text theTextComponent;
 
     public void Start()

@@ -37,11 +37,7 @@ namespace UnityEngine
         public Quaternion rotation = new Quaternion(0, 0, 0, 1);
 
         // There are no parents, so the local rotation is the rotation.
-        public Quaternion localRotation
-        {
-            get { return rotation; }
-            set { rotation = value; }
-        }
+        public Quaternion localRotation { get => rotation; set => rotation = value; }
 
         public Vector3 forward => rotation * new Vector3(0, 0, 1);
         public Vector3 right => rotation * new Vector3(1, 0, 0);

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// The stand-in's state is static: each test resets it, and the tests, in one class, run one at a time.
+// Each test resets the static state; the tests, in one class, run one at a time.
 public class ComponentTests
 {
     public ComponentTests()
@@ -14,6 +14,7 @@ public class ComponentTests
         Time.timeScale = 1;
         PlayerPrefs.DeleteAll();
         Application.requestedLevel = -1;
+        score.kill = 0;
     }
 
     static script Player(out Animator anim)
@@ -144,7 +145,7 @@ public class ComponentTests
         GameObject counter = new GameObject();
         score kills = counter.AddComponent<score>();
         kills.theTextComponent = counter.AddComponent<Text>();
-        kills.OnDestroy();
+        new GameObject().AddComponent<score>().OnDestroy();
         kills.WriteToTextComponentTextField();
         Assert.Equal("People Kill :1", kills.theTextComponent.text);
     }
