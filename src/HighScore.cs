@@ -21,14 +21,11 @@ public class HighScore : MonoBehaviour
     /// </summary>
     public void AddScore(string name, int score)
     {
-        int newScore = 0;
-        string newName = null;
+        int newScore = score;
+        string newName = name;
         int oldScore = 0;
         string oldName = null;
-        var i = default(System.Int32);
-        newScore = score;
-        newName = name;
-        for (i = 0; i < 10; i++)
+        for (int i = 0; i < 10; i++)
         {
             if (PlayerPrefs.HasKey(i + "HScore"))
             {
