@@ -19,12 +19,11 @@ public class pause : MonoBehaviour
     {
         // Runs every frame, so timeScale and volume always follow the paused and Mute fields,
         // whatever OnGUI set earlier.
-        var enabledValue = true;
         if (paused)
             Time.timeScale = 0;
         else
             Time.timeScale = 1;
-        if (Mute == enabledValue)
+        if (Mute)
             AudioListener.volume = 0;
         else
             AudioListener.volume = 0.5f;
@@ -32,17 +31,16 @@ public class pause : MonoBehaviour
 
     public void OnGUI()
     {
-        var enabledValue = true;
         if (GUI.Button(new Rect(10, 10, 70, 70), a))
         {
-            if (paused == false)
+            if (!paused)
             {
                 a = "Resume";
                 paused = true;
                 Time.timeScale = 0;
                 return;
             }
-            if (paused == enabledValue)
+            if (paused)
             {
                 a = "Pause";
                 paused = false;
@@ -52,7 +50,7 @@ public class pause : MonoBehaviour
         }
         // The Menu, Restart and mute buttons are drawn only while paused, centred horizontally and
         // spaced 120 pixels apart vertically.
-        if (paused == true)
+        if (paused)
         {
             if (GUI.Button(new Rect(Screen.width / 2 - 100, Screen.height / 2 - 120, 100, 50), "Menu"))
             {
