@@ -28,9 +28,8 @@ public class script : MonoBehaviour
                 position.x = newX;
                 gameObject.transform.position = position;
                 anim.SetBool("idle", false);
-                int facing = 0;
                 Quaternion rotation = gameObject.transform.rotation;
-                rotation.y = facing;
+                rotation.y = 0;
                 gameObject.transform.rotation = rotation;
             }
             if (Input.GetKey("left"))
@@ -41,9 +40,8 @@ public class script : MonoBehaviour
                 position.x = newX;
                 gameObject.transform.position = position;
                 anim.SetBool("idle", false);
-                int facing = 180;
                 Quaternion rotation = gameObject.transform.rotation;
-                rotation.y = facing;
+                rotation.y = 180;
                 gameObject.transform.rotation = rotation;
             }
             // Releasing either arrow key returns to idle, even if the other arrow is still held.
