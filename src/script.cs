@@ -10,7 +10,7 @@ public class script : MonoBehaviour
 
     public void Awake()
     {
-        anim = GetComponent(typeof(Animator)) as Animator;
+        anim = GetComponent<Animator>();
     }
 
     public void Update()

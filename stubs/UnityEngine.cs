@@ -24,7 +24,7 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
 
-        public Component GetComponent(Type type) => gameObject.components.Find(type.IsInstanceOfType);
+        public T GetComponent<T>() where T : Component => (T)gameObject.components.Find(c => c is T);
     }
 
     public class MonoBehaviour : Component
