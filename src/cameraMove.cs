@@ -16,9 +16,9 @@ public class cameraMove : MonoBehaviour
         X += Input.GetAxis("Mouse X") * rSpeed;
         Y += Input.GetAxis("Mouse Y") * rSpeed;
         transform.localRotation = Quaternion.AngleAxis(X, Vector3.up);
-        transform.localRotation = transform.localRotation * Quaternion.AngleAxis(Y, Vector3.left);
+        transform.localRotation *= Quaternion.AngleAxis(Y, Vector3.left);
         // Moves along the camera's own forward and right axes at mSpeed units per second.
-        transform.position = transform.position + transform.forward * mSpeed * Input.GetAxis("Vertical") * Time.deltaTime;
-        transform.position = transform.position + transform.right * mSpeed * Input.GetAxis("Horizontal") * Time.deltaTime;
+        transform.position += transform.forward * mSpeed * Input.GetAxis("Vertical") * Time.deltaTime;
+        transform.position += transform.right * mSpeed * Input.GetAxis("Horizontal") * Time.deltaTime;
     }
 }
