@@ -30,6 +30,6 @@ public class score : MonoBehaviour
     public void WriteToTextComponentTextField()
     {
         // The text is changed only when this method is called.
-        theTextComponent.text = ("People Kill :" + kill);
+        theTextComponent.text = "People Kill :" + kill;
     }
 }
